@@ -459,6 +459,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(MORHDTMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals(MORHDTMEntity.MO_NO_, _Entity.MO_NO);
+            _DataPermission.TABLE_NAME = "MORHDTM";
             _DataPermission.UpdateCondition(objCondition);
 
             EntityObject objEntityObject = this.Trans.RetrieveEntity(objRetrieveEntity);

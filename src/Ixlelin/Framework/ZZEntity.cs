@@ -1,0 +1,7 @@
+namespace Ixlelin.Framework
+{
+    public class ZZEntity
+    {
+        public enum eATVT_CODE { ADDNEW, UPDATE, DELETE }
+    }
+}
