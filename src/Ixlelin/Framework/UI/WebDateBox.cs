@@ -1,0 +1,10 @@
+namespace Ixlelin.Framework.UI
+{
+    public class WebDateBox : AComponent
+    {
+        public WebDateBox()
+        {
+            InputType = "date";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ixlelin.Framework.UI
+{
+    public class WebDigitBox : AComponent
+    {
+        public WebDigitBox()
+        {
+            InputType = "number";
+        }
+    }
+}

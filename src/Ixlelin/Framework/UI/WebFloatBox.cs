@@ -1,0 +1,6 @@
+namespace Ixlelin.Framework.UI
+{
+    public class WebFloatBox : AComponent
+    {
+    }
+}
