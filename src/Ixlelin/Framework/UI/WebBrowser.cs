@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
@@ -21,7 +22,7 @@ namespace Ixlelin.Framework.UI
             int intField = Math.Max(0, objStatement.oZZQLite.AttributeMappings.FindIndex(objItem => objItem.TableName + "." + objItem.ColumnName == ACTIVE_FIELD));
             string strName = "";
             objTextWriter.Write("<datalist id=\"{0}_list\">", cName);
-            foreach (object[] objRow in objTrans.Read(objStatement.oZZQLite.SQLStatement, new object[0], new System.Collections.Generic.List<string>()))
+            foreach (object[] objRow in objTrans.Read(objStatement.oZZQLite.SQLStatement, new object[0], new List<string>()))
             {
                 string strValue = Convert.ToString(objRow[intField]);
                 string strLabel = intField + 1 < objRow.Length ? Convert.ToString(objRow[intField + 1]) : "";

@@ -66,7 +66,7 @@ namespace Ixlelin.Framework.UI
             ZZCaptions objCaptions = new ZZCaptions();
             objCaptions.DbName = DbName;
             objCaptions.LoadCaption();
-            objTextWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{0}</title><script>{1}</script></head><body><form method=\"post\"><div class=\"tabs\">",
+            objTextWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{0}</title><style>.ZZPointer{{background:#ffd}}.error{{color:#c00}}.grid tr{{cursor:pointer}}</style><script>{1}</script></head><body><form method=\"post\"><div class=\"tabs\">",
                 UID_CODE, SCRIPT);
             foreach (VContexts objTab in _Panels.Tabs)
                 objTextWriter.Write("<a href=\"#\" onclick=\"ZZTab('{0}')\">{1}</a>", objTab["TAB_UID"], HttpUtility.HtmlEncode(objTab["TAB_CAPTION"]));
