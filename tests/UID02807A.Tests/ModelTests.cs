@@ -100,7 +100,10 @@ public class ModelTests : IDisposable
             objStored.COMP_CODE, objStored.MO_ODTP_RMKS, objStored.ZADD_USER, objStored.ZSECURITY_CODE1, objStored.ZSECURITY_RIGHT });
         Assert.True((DateTime.Now - objStored.ZADD_DATE).TotalMinutes < 5);
         Assert.Equal("MA1000005", Model().AddNew(Entity("MA", "C01")).MO_NO);
-        Assert.Equal("MB1000001", Model().AddNew(Entity("MB", "C01")).MO_NO);
+        Assert.Equal("", Trans.Rows("SELECT ZCHG_DATE FROM MORHDTM WHERE MO_NO = 'MA1000004'")[0]["ZCHG_DATE"]);
+        Assert.Equal(DateTime.MinValue, objStored.ZCHG_DATE);
+        Trans.Execute("DELETE FROM ZZHDKYTM WHERE COMP_CODE = 'C01' AND ODTP_CODE = 'MB'");
+        Assert.Equal("MB000001", Model().AddNew(Entity("MB", "C01")).MO_NO);
     }
 
     [Fact]
@@ -164,6 +167,8 @@ public class ModelTests : IDisposable
         objSpliter.Split();
         Assert.Equal("MA1000002", objSpliter["MO_NO"]);
         Assert.Equal(10, Model().Search(new XEventArgs { Top = 20 }, new UID02807AE()).Wxf.Rows.Count);
+        objArgs.Data["V1"] = "C0'1\\";
+        Assert.Empty(Model().Search(objArgs, new UID02807AE()).Wxf.Rows);
     }
 
     [Fact]

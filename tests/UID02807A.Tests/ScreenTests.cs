@@ -123,7 +123,9 @@ public class ScreenTests
         Assert.Matches("^MB1\\d{6}$", Value(strHtml, "Txt_MORHDTM_MO_NO"));
         Assert.Equal(new[] { "", "Draft", "VIEW", "ADMIN" }, new[] { Errors(strHtml), Value(strHtml, "Txt_MORHDTM_ODTP_STATUS"),
             Value(strHtml, "ZZVIEW_STATUS_CODE"), Value(strHtml, "Txt_MORHDTM_UZADD_USER") });
-        Assert.Equal("Added", Value(Page("lnk_MORHDTM_MO_NO=" + Value(strHtml, "Txt_MORHDTM_MO_NO")), "Txt_MORHDTM_MO_ODTP_RMKS"));
+        string strMO_NO = Value(strHtml, "Txt_MORHDTM_MO_NO");
+        Assert.Equal("Added", Value(Page("lnk_MORHDTM_MO_NO=" + strMO_NO), "Txt_MORHDTM_MO_ODTP_RMKS"));
+        Post("ZZEventArgs=DELETE&ZZEventStatus=VIEW&Txt_MORHDTM_MO_NO=" + strMO_NO);
     }
 
     [Fact]
