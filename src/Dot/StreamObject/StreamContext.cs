@@ -50,7 +50,7 @@ namespace Dot.StreamObject
         {
             List<object> objValues = new List<object>();
             List<string> objNames = new List<string>();
-            string strSql = "SELECT * FROM " + Table(objEntity.GetType()) + " WHERE " + KeyWhere(objEntity, objValues) + " LIMIT 1";
+            string strSql = "SELECT * FROM " + Condition.Column(Table(objEntity.GetType())) + " WHERE " + KeyWhere(objEntity, objValues) + " LIMIT 1";
             foreach (object[] objRow in Read(strSql, objValues, objNames))
                 Fill(objEntity, objNames, objRow);
         }
@@ -59,7 +59,7 @@ namespace Dot.StreamObject
             List<object> objValues = new List<object>();
             List<string> objNames = new List<string>();
             string strWhere = objCriteria.NewCondition().ToSql(objValues);
-            string strSql = "SELECT * FROM " + Table(objCriteria.EntityType) + (strWhere == "" ? "" : " WHERE " + strWhere)
+            string strSql = "SELECT * FROM " + Condition.Column(Table(objCriteria.EntityType)) + (strWhere == "" ? "" : " WHERE " + strWhere)
                 + objCriteria.Order + (objCriteria.Top > 0 ? " LIMIT " + objCriteria.Top : "");
             List<EntityObject> objEntitys = new List<EntityObject>();
             foreach (object[] objRow in Read(strSql, objValues, objNames))
@@ -83,7 +83,7 @@ namespace Dot.StreamObject
                 objSets.Add(Condition.Column(Column(objProperty)) + " = @p" + objValues.Count);
                 objValues.Add(objProperty.GetValue(objEntity));
             }
-            string strSql = (objEntity.Verified ? "UPDATE " : "INSERT INTO ") + Table(objEntity.GetType()) + " SET " + string.Join(", ", objSets);
+            string strSql = (objEntity.Verified ? "UPDATE " : "INSERT INTO ") + Condition.Column(Table(objEntity.GetType())) + " SET " + string.Join(", ", objSets);
             if (objEntity.Verified)
                 strSql += " WHERE " + KeyWhere(objEntity, objValues);
             Execute(strSql, objValues.ToArray());
@@ -92,7 +92,7 @@ namespace Dot.StreamObject
         public void DeleteEntity(EntityObject objEntity)
         {
             List<object> objValues = new List<object>();
-            string strSql = "DELETE FROM " + Table(objEntity.GetType()) + " WHERE " + KeyWhere(objEntity, objValues);
+            string strSql = "DELETE FROM " + Condition.Column(Table(objEntity.GetType())) + " WHERE " + KeyWhere(objEntity, objValues);
             Execute(strSql, objValues.ToArray());
         }
 
@@ -173,7 +173,7 @@ namespace Dot.StreamObject
         }
         private string KeyWhere(EntityObject objEntity, List<object> objValues)
         {
-            List<string> objKeys = KeyColumns(Table(objEntity.GetType()).Trim('`'));
+            List<string> objKeys = KeyColumns(Table(objEntity.GetType()));
             List<string> objTerms = new List<string>();
             foreach (PropertyInfo objProperty in Mapped(objEntity.GetType()).Where(objProperty => objKeys.Contains(Column(objProperty))))
             {
@@ -203,7 +203,7 @@ namespace Dot.StreamObject
         }
         private static string Table(Type objType)
         {
-            return "`" + Mapped(objType).First().GetCustomAttribute<AttributeMapping>(true).TableName + "`";
+            return Mapped(objType).First().GetCustomAttribute<AttributeMapping>(true).TableName;
         }
     }
 }
