@@ -188,7 +188,8 @@ namespace Dot.StreamObject
             {
                 object objValue = objRow[objNames.IndexOf(Column(objProperty))];
                 Type objType = objProperty.PropertyType;
-                objProperty.SetValue(objEntity, objValue != null ? Convert.ChangeType(objValue, objType)
+                Type objValueType = Nullable.GetUnderlyingType(objType) ?? objType;
+                objProperty.SetValue(objEntity, objValue != null ? (objValueType.IsEnum ? Enum.ToObject(objValueType, objValue) : Convert.ChangeType(objValue, objValueType))
                     : objType == typeof(string) ? "" : Activator.CreateInstance(objType));
             }
             objEntity.Verified = true;
