@@ -68,4 +68,4 @@ INSERT INTO ZZCAPTM VALUES ('UID02807A', 'lbl_MO_NO', 'Meeting No.'), ('UID02807
   ('', 'Posted', 'is approved and cannot be changed'), ('', 'DataEOF', 'End of data'), ('', 'DataBOF', 'Beginning of data'),
   ('', 'DataBlank', 'No data'), ('', 'NotAccessRight', 'You have no right to open this screen'),
   ('', 'NotAddnewRight', 'You have no right to add'), ('', 'NotUpdateRight', 'You have no right to change'),
-  ('', 'NotDeleteRight', 'You have no right to delete');
+  ('', 'NotDeleteRight', 'You have no right to delete'), ('', 'SystemError', 'The request failed');

@@ -176,7 +176,7 @@ namespace Ixlelin.UserPanel
 
             QueryRows objQueryRows = new QueryRows(this.Trans);
             objQueryRows.CommandText = objZZQLite.SQLStatement;
-            objQueryRows.Top = 10;
+            objQueryRows.Top = objEventArgs.Top;
             objQueryRows.Open();
 
             Wxf objWxf = new Wxf();

@@ -40,6 +40,17 @@ public class ModelTests : IDisposable
         Trans.RetrieveEntity(objEntity);
         return objEntity.Verified ? objEntity : null;
     }
+    class MeetingRevision : EntityObject
+    {
+        [AttributeMapping(TableName = "MORHDTM", ColumnName = "MO_NO")]
+        public string MO_NO { get; set; }
+        [AttributeMapping(TableName = "MORHDTM", ColumnName = "ODTP_XREV")]
+        public DayOfWeek ODTP_XREV { get; set; }
+        [AttributeMapping(TableName = "MORHDTM", ColumnName = "ZSECURITY_RIGHT")]
+        public int? ZSECURITY_RIGHT { get; set; }
+        [AttributeMapping(TableName = "MORHDTM", ColumnName = "ZCHG_DATE")]
+        public DateTime? ZCHG_DATE { get; set; }
+    }
     static string Error(UID02807AE objEntity)
     {
         return string.Join(",", objEntity.Exceptions.ConvertAll(objError => objError.Name + ":" + objError.Logistic));
@@ -62,6 +73,9 @@ public class ModelTests : IDisposable
         Assert.Equal("MB2000007", Retrieve("ACTIVETAB", "MB2000007").MO_NO);
         Assert.Equal("Unproven", Retrieve("", "MA1000003").DATA_STATUS_CODE);
         Assert.Equal("Verified", Retrieve("", "MA1000003", cLOGON_ID: "VIEWER").DATA_STATUS_CODE);
+        MeetingRevision objRevision = new MeetingRevision { MO_NO = "MA1000002" };
+        Trans.RetrieveEntity(objRevision);
+        Assert.Equal(new object[] { true, DayOfWeek.Monday, 10, null }, new object[] { objRevision.Verified, objRevision.ODTP_XREV, objRevision.ZSECURITY_RIGHT, objRevision.ZCHG_DATE });
     }
 
     [Fact]
@@ -166,7 +180,7 @@ public class ModelTests : IDisposable
         Spliter objSpliter = new Spliter(objWxf.Rows[1]["PK_DATA"]) { DecodeBase64 = true };
         objSpliter.Split();
         Assert.Equal("MA1000002", objSpliter["MO_NO"]);
-        Assert.Equal(10, Model().Search(new XEventArgs { Top = 20 }, new UID02807AE()).Wxf.Rows.Count);
+        Assert.Equal(12, Model().Search(new XEventArgs { Top = 12 }, new UID02807AE()).Wxf.Rows.Count);
         objArgs.Data["V1"] = "C0'1\\";
         Assert.Empty(Model().Search(objArgs, new UID02807AE()).Wxf.Rows);
     }

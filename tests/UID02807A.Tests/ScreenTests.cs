@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
+using Dot.StreamObject.Util;
 using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
 using Xunit;
@@ -95,6 +96,10 @@ public class ScreenTests
         strHtml = Post("ZZEventArgs=RETRIEVE|ACTIVETAB&ZZEventStatus=VIEW&ZZPanels=" + HttpUtility.UrlEncode(Value(strHtml, "ZZPanels")));
         Assert.Equal("MB2000001", Value(strHtml, "Txt_MORHDTM_MO_NO"));
         Assert.Equal("Committee 1", Value(strHtml, "Txt_Quick_Search"));
+        strHtml = Post("ZZEventArgs=RETRIEVE|LOOKUP&ZZEventStatus=VIEW&Txt_Quick_Search=MB2000005");
+        Spliter objPanels = new Spliter(Value(strHtml, "ZZPanels")) { DecodeBase64 = true };
+        objPanels.Split();
+        Assert.Equal(new[] { "MB2000005", "MB2000005", "" }, new[] { Value(strHtml, "Txt_MORHDTM_MO_NO"), objPanels["UID02807A.lookup"], objPanels["UID02807A.column"] });
     }
 
     [Fact]
@@ -119,6 +124,8 @@ public class ScreenTests
         strHtml = Post("ZZEventArgs=SAVE&ZZEventStatus=VIEW&ZZVIEW_STATUS_CODE=ADDNEW&Txt_MORHDTM_ODTP_CODE=&Txt_MORHDTM_COMP_CODE=C02&Txt_MORHDTM_MO_ODTP_RMKS=Kept");
         Assert.Equal("ODTP_CODE: is required ", Errors(strHtml));
         Assert.Equal(new[] { "Kept", "ADDNEW" }, new[] { Value(strHtml, "Txt_MORHDTM_MO_ODTP_RMKS"), Value(strHtml, "ZZVIEW_STATUS_CODE") });
+        strHtml = Post("ZZEventArgs=SAVE&ZZEventStatus=VIEW&ZZVIEW_STATUS_CODE=ADDNEW&Txt_MORHDTM_ODTP_CODE=MB&Txt_MORHDTM_COMP_CODE=C01&Txt_MORHDTM_MO_ODTP_RMKS=" + new string('x', 81));
+        Assert.StartsWith("UID02807A: The request failed Data too long", Errors(strHtml));
         strHtml = Post("ZZEventArgs=SAVE&ZZEventStatus=VIEW&ZZVIEW_STATUS_CODE=ADDNEW&Txt_MORHDTM_ODTP_CODE=MB&Txt_MORHDTM_COMP_CODE=C01&Txt_MORHDTM_MO_ODTP_RMKS=Added");
         Assert.Matches("^MB1\\d{6}$", Value(strHtml, "Txt_MORHDTM_MO_NO"));
         Assert.Equal(new[] { "", "Draft", "VIEW", "ADMIN" }, new[] { Errors(strHtml), Value(strHtml, "Txt_MORHDTM_ODTP_STATUS"),

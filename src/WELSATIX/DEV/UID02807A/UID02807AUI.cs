@@ -66,7 +66,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID02807AV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "MO_NO";
 					_UID02807AV.ZZPanels["UID02807A","lookup"] = _UID02807AV.ZZLookup;
-					_UID02807AV.ZZPanels["UID02807A","column"] = _UID02807AV.ZZLookup;
+					_UID02807AV.ZZPanels["UID02807A","column"] = _UID02807AV.ZZWebOption;
                 }
             }
             if (cDefined_Code == "PICKUP")
@@ -249,6 +249,7 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception vError)
             {
+                _UID02807AV.Exceptions.Add(new LogisticException("UID02807A", "SystemError", vError.Message));
                 ZZTrace.Error(ZFILE_NAME, vError);
                 try
                 {
