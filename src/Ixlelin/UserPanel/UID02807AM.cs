@@ -283,15 +283,15 @@ namespace Ixlelin.UserPanel
 
                     for (int i = 0; i < objColumnName.Length; i++)
                     {
-                        string strWhereClauseTableName = objColumnName[i];
+                        string strWhereClauseColumnName = objColumnName[i];
                         if (objEventArgs.Data.Count > 1)
                         {
                             Condition objNewCondition = objCondition.NewCondition();
-                            objNewCondition.Expression(strWhereClauseTableName, strLookupData);
+                            objNewCondition.Expression(strWhereClauseColumnName, strLookupData);
                         }
                         else
                         {
-                            objCondition.Expression(strWhereClauseTableName, strLookupData);
+                            objCondition.Expression(strWhereClauseColumnName, strLookupData);
                         }
                     }
                     objRetrieveEntity.OrderBy(MORHDTMEntity.MO_NO_, ZZOrderByAsc);

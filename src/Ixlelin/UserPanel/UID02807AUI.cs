@@ -49,14 +49,14 @@ namespace Ixlelin.UserPanel
                     }
                     else
                     {
-                        string cVariable_I = "";
-                        cVariable_I += ";" + "MORHDTM" + "." + "MO_NO";
-                        cVariable_I += ";" + "MORHDTM" + "." + "ODTP_STATUS";
-                        cVariable_I += ";" + "MORHDTM" + "." + "ODTP_CODE";
-                        cVariable_I += ";" + "MORHDTM" + "." + "COMP_CODE";
-                        cVariable_I += ";" + "MORHDTM" + "." + "MO_ODTP_RMKS";
+                        string strColumnName = "";
+                        strColumnName += ";" + "MORHDTM" + "." + "MO_NO";
+                        strColumnName += ";" + "MORHDTM" + "." + "ODTP_STATUS";
+                        strColumnName += ";" + "MORHDTM" + "." + "ODTP_CODE";
+                        strColumnName += ";" + "MORHDTM" + "." + "COMP_CODE";
+                        strColumnName += ";" + "MORHDTM" + "." + "MO_ODTP_RMKS";
                         _XEventArgs.Data["LOOKUP_DATA"] = _UID02807AV.ZZLookup;
-                        _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = cVariable_I;
+                        _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = strColumnName;
 						_UID02807AV.ZZPanels["UID02807A","lookup"] = _UID02807AV.ZZLookup;
 						_UID02807AV.ZZPanels["UID02807A","column"] = "ZZLOOKUP_ANY_COLUMN";
                     }
@@ -90,32 +90,32 @@ namespace Ixlelin.UserPanel
 
             // NUKI_ZONE_RETRIEVE_CASE_END
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
-            UID02807AE objEP1000 = _UID02807AM.Retrieves(_XEventArgs, objEntity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objEP1000.DATA_STATUS_CODE);
-            foreach (LogisticException vException in objEP1000.Exceptions)
+            UID02807AE objResult = _UID02807AM.Retrieves(_XEventArgs, objEntity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objResult.DATA_STATUS_CODE);
+            foreach (LogisticException vException in objResult.Exceptions)
                 ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + vException.Name + " - " + vException.Logistic + " - " + vException.Refx);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objEP1000.Exceptions.Count);
-			ZZTrace.Debug(ZFILE_NAME, objEP1000.MO_NO);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objResult.Exceptions.Count);
+			ZZTrace.Debug(ZFILE_NAME, objResult.MO_NO);
 			
             if (cDefined_Code == "LOOKUP")
             {
-                if (objEP1000.DATA_STATUS_CODE == "Verified")
+                if (objResult.DATA_STATUS_CODE == "Verified")
                 {
-                    _UID02807AV.Entity = objEP1000;
+                    _UID02807AV.Entity = objResult;
                     _UID02807AV.ZZVIEW_STATUS_CODE = _UID02807AV.ZZEventStatus;
                     _UID02807AV.ZZVIEW_STAGEU_CODE = _UID02807AV.ZZEventStage;
                 }
             }
             else
             {
-                if (objEP1000.DATA_STATUS_CODE == "Verified")
+                if (objResult.DATA_STATUS_CODE == "Verified")
                 {
-                    _UID02807AV.Entity = objEP1000;
+                    _UID02807AV.Entity = objResult;
                     _UID02807AV.ZZVIEW_STATUS_CODE = _UID02807AV.ZZEventStatus;
                     _UID02807AV.ZZVIEW_STAGEU_CODE = _UID02807AV.ZZEventStage;
                 }
             }
-            _UID02807AV.Exceptions = objEP1000.Exceptions;
+            _UID02807AV.Exceptions = objResult.Exceptions;
             // NUKI_ZONE_ONRETRIEVE_BEGIN
 
             // NUKI_ZONE_ONRETRIEVE_END
@@ -139,19 +139,19 @@ namespace Ixlelin.UserPanel
 
         public override void OnUpdate()
         {
-            UID02807AE objEP1000 = _UID02807AM.Update(_UID02807AV.Entity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objEP1000.DATA_STATUS_CODE);
-            foreach (LogisticException vException in objEP1000.Exceptions)
+            UID02807AE objResult = _UID02807AM.Update(_UID02807AV.Entity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objResult.DATA_STATUS_CODE);
+            foreach (LogisticException vException in objResult.Exceptions)
                 ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + vException.Name + " - " + vException.Logistic + " - " + vException.Refx);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objEP1000.Exceptions.Count);
-            if (objEP1000.Exceptions.Count == 0)
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objResult.Exceptions.Count);
+            if (objResult.Exceptions.Count == 0)
             {
                 Trans.Commit();
-                _UID02807AV.Entity = objEP1000;
+                _UID02807AV.Entity = objResult;
                 _UID02807AV.ZZVIEW_STATUS_CODE = _UID02807AV.ZZEventStatus;
                 _UID02807AV.ZZVIEW_STAGEU_CODE = _UID02807AV.ZZEventStage;
             }
-            _UID02807AV.Exceptions = objEP1000.Exceptions;
+            _UID02807AV.Exceptions = objResult.Exceptions;
             // NUKI_ZONE_ONUPDATE_BEGIN
 
             // NUKI_ZONE_ONUPDATE_END
@@ -159,19 +159,19 @@ namespace Ixlelin.UserPanel
 
         public override void OnAddNew()
         {
-            UID02807AE objEP1000 = _UID02807AM.AddNew(_UID02807AV.Entity);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objEP1000.DATA_STATUS_CODE);
-            foreach (LogisticException vException in objEP1000.Exceptions)
+            UID02807AE objResult = _UID02807AM.AddNew(_UID02807AV.Entity);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + objResult.DATA_STATUS_CODE);
+            foreach (LogisticException vException in objResult.Exceptions)
                 ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + vException.Name + " - " + vException.Logistic + " - " + vException.Refx);
-            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objEP1000.Exceptions.Count);
-            if (objEP1000.Exceptions.Count == 0)
+            ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objResult.Exceptions.Count);
+            if (objResult.Exceptions.Count == 0)
             {
                 Trans.Commit();
-                _UID02807AV.Entity = objEP1000;
+                _UID02807AV.Entity = objResult;
                 _UID02807AV.ZZVIEW_STATUS_CODE = _UID02807AV.ZZEventStatus;
                 _UID02807AV.ZZVIEW_STAGEU_CODE = _UID02807AV.ZZEventStage;
             }
-            _UID02807AV.Exceptions = objEP1000.Exceptions;
+            _UID02807AV.Exceptions = objResult.Exceptions;
             // NUKI_ZONE_ONADDNEW_BEGIN
 
             // NUKI_ZONE_ONADDNEW_END
@@ -179,15 +179,15 @@ namespace Ixlelin.UserPanel
 
         public override void OnDelete()
         {
-            UID02807AE objEP1000 = _UID02807AM.Delete(_UID02807AV.Entity);
-            if (objEP1000.Exceptions.Count == 0)
+            UID02807AE objResult = _UID02807AM.Delete(_UID02807AV.Entity);
+            if (objResult.Exceptions.Count == 0)
             {
                 Trans.Commit();
                 OnRetrieve ("NEXT");
                 _UID02807AV.ZZVIEW_STATUS_CODE = _UID02807AV.ZZEventStatus;
                 _UID02807AV.ZZVIEW_STAGEU_CODE = _UID02807AV.ZZEventStage;
             }
-            _UID02807AV.Exceptions = objEP1000.Exceptions;
+            _UID02807AV.Exceptions = objResult.Exceptions;
             // NUKI_ZONE_ONDELETE_BEGIN
 
             // NUKI_ZONE_ONDELETE_END
@@ -199,15 +199,15 @@ namespace Ixlelin.UserPanel
             _XEventArgs.Events = cAction_Code;
             _XEventArgs.STATUS_CODE = _UID02807AV.ZZVIEW_STATUS_CODE;
             _XEventArgs.Sender = "UID02807A";
-            UID02807AE objEP1000 = _UID02807AM.UserDefine(_XEventArgs, _UID02807AV.Entity);
-            if (objEP1000.Exceptions.Count == 0)
+            UID02807AE objResult = _UID02807AM.UserDefine(_XEventArgs, _UID02807AV.Entity);
+            if (objResult.Exceptions.Count == 0)
             {
-                _UID02807AV.Entity = objEP1000;
+                _UID02807AV.Entity = objResult;
                 _UID02807AV.ZZVIEW_STATUS_CODE = _UID02807AV.ZZEventStatus;
                 _UID02807AV.ZZVIEW_STAGEU_CODE = _UID02807AV.ZZEventStage;
                 ZZTrace.Debug(ZFILE_NAME, cAction_Code + "," + cDefined_Code);
             }
-            _UID02807AV.Exceptions = objEP1000.Exceptions;
+            _UID02807AV.Exceptions = objResult.Exceptions;
             // NUKI_ZONE_ONUSERDEF_BEGIN
 
             // NUKI_ZONE_ONUSERDEF_END

@@ -421,13 +421,13 @@ namespace Ixlelin.UserPanel
         {
             objWebPanels.setValue("UID02807A", "view_status", this._WebCellsPanel.VIEW_STATUS);
             objWebPanels["UID02807A", "stage"] = this.ZZVIEW_STAGEU_CODE;
-            dbToolbar objTollbar = new dbToolbar();
-            objTollbar.BTNS_CODE = "BASIC;";
-            objTollbar.UID_CODE = UID_CODE;
-            objTollbar.Trans = Trans;
-            objTollbar.DATA_STATUS_CODE = this._UID02807AEntity.DATA_STATUS_CODE;
-            objTollbar.Process();
-            this.objWebBTNS = objTollbar.XWebBTNS;
+            dbToolbar objToolbar = new dbToolbar();
+            objToolbar.BTNS_CODE = "BASIC;";
+            objToolbar.UID_CODE = UID_CODE;
+            objToolbar.Trans = Trans;
+            objToolbar.DATA_STATUS_CODE = this._UID02807AEntity.DATA_STATUS_CODE;
+            objToolbar.Process();
+            this.objWebBTNS = objToolbar.XWebBTNS;
 
             ZZBTNS _Func = new ZZBTNS();
             _Func.BTNS_CODE = "UID02807A_FUNS;Basic_VFS";
