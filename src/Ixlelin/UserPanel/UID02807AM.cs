@@ -19,7 +19,7 @@ namespace Ixlelin.UserPanel
         private ZZDataPermission _DataPermission = new ZZDataPermission();
         private ZZDocsPermission _DocsPermission = new ZZDocsPermission();
         private ZZSetting _Setting = new ZZSetting();
-        private Ixlelin.Framework.Util.XConvert _Convert = new Framework.Util.XConvert();
+        private XConvert _Convert = new XConvert();
         private CriteriaRetrieve objRetrieveEntity;
         private List<EntityObject> objEntityContainer;
         private Condition objCondition;
@@ -228,7 +228,6 @@ namespace Ixlelin.UserPanel
                 return _Entity;
             }
 
-            List<UID02807AE> oEntitys = new List<UID02807AE>();
             CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(MORHDTMEntity));
             objRetrieveEntity.Top = objEventArgs.Top;
             objCondition = objRetrieveEntity.NewCondition();
@@ -272,8 +271,8 @@ namespace Ixlelin.UserPanel
                     break;
                 case "LOOKUP":
                     //Showing debug message
-                    Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"]);
-                    Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"]);
+                    ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_COLUMN_NAME...[" + objEventArgs.Data["LOOKUP_COLUMN_NAME"]);
+                    ZZTrace.Debug(ZFILE_NAME, "...LOOKUP_DATA...[" + objEventArgs.Data["LOOKUP_DATA"]);
 
                     string strColumnName = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
                     string strLookupData = objEventArgs.Data["LOOKUP_DATA"];
@@ -313,7 +312,7 @@ namespace Ixlelin.UserPanel
             }
             _DataPermission.AccessCondition(objCondition);
             List<MORHDTMEntity> objEntityContainer = this.Trans.RetrieveEntitys<MORHDTMEntity>(objRetrieveEntity);
-            Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME, "...123456...[" + objEntityContainer.Count);
+            ZZTrace.Debug(ZFILE_NAME, "...123456...[" + objEntityContainer.Count);
 
             if (objEntityContainer.Count == 0 && objEventArgs.UDEF_CODE == "NEXT")
             {
@@ -348,7 +347,7 @@ namespace Ixlelin.UserPanel
             else
             {
                 MORHDTMEntity objEntity = objEntityContainer[0];
-                Dot.StreamObject.ZZTrace.IXLELIN_DEBUG_LOG = true;
+                ZZTrace.IXLELIN_DEBUG_LOG = true;
                 _Entity.MO_NO = objEntity.MO_NO;
                 _Entity.ODTP_XREV = objEntity.ODTP_XREV;
                 _Entity.ODTP_STATUS = objEntity.ODTP_STATUS;
@@ -534,8 +533,7 @@ namespace Ixlelin.UserPanel
                     List<EntityObject> objEntitys = this.Trans.RetrieveEntitys(objDetailRetrieveEntity);
                     for (int i = 0; i < objEntitys.Count; i++)
                     {
-                        MORDTLMEntity objEntity = (MORDTLMEntity)objEntitys[i];
-                        this.Trans.DeleteEntity(objEntity);
+                        this.Trans.DeleteEntity(objEntitys[i]);
                     }
 
                 }

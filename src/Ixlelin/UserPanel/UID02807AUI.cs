@@ -50,11 +50,11 @@ namespace Ixlelin.UserPanel
                     else
                     {
                         string strColumnName = "";
-                        strColumnName += ";" + "MORHDTM" + "." + "MO_NO";
-                        strColumnName += ";" + "MORHDTM" + "." + "ODTP_STATUS";
-                        strColumnName += ";" + "MORHDTM" + "." + "ODTP_CODE";
-                        strColumnName += ";" + "MORHDTM" + "." + "COMP_CODE";
-                        strColumnName += ";" + "MORHDTM" + "." + "MO_ODTP_RMKS";
+                        strColumnName += ";MORHDTM.MO_NO";
+                        strColumnName += ";MORHDTM.ODTP_STATUS";
+                        strColumnName += ";MORHDTM.ODTP_CODE";
+                        strColumnName += ";MORHDTM.COMP_CODE";
+                        strColumnName += ";MORHDTM.MO_ODTP_RMKS";
                         _XEventArgs.Data["LOOKUP_DATA"] = _UID02807AV.ZZLookup;
                         _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = strColumnName;
 						_UID02807AV.ZZPanels["UID02807A","lookup"] = _UID02807AV.ZZLookup;
@@ -275,7 +275,6 @@ namespace Ixlelin.UserPanel
         public override void OnInit(HttpContext objHttpContext)
         {
             _UID02807AV.OnInit(objHttpContext);
-            DbName = _UID02807AV.DbName;
             DbName = _UID02807AV.DbName;
             ZZEventArgs = _UID02807AV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02807AV.ZZVIEW_STATUS_CODE;

@@ -135,7 +135,7 @@ namespace Ixlelin.UserPanel
                 this.LOGON_LANG = objXLive[ZZLiveBlock].getValue("LOGON_LANG");
             }
             _Convert.ZZLiveBlock = ZZLiveBlock;
-            _Convert.Trans = (StreamContext)this.Trans;
+            _Convert.Trans = this.Trans;
             _Captions = new ZZCaptions();
             _Captions.DbName = DbName;
             _DocsPermission.Trans = Trans;
